@@ -1,0 +1,97 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Spawns hens and chickens while their coop has room and adds coins for each spawn.
+/// </summary>
+public class InstantiateAnimals : MonoBehaviour {
+	public GameObject hen;
+	public GameObject chicken;
+	public Transform henInsPos;
+	public Transform chickenInsPos;
+	public int henCap;
+	public int chickenCap;
+	public Text totalScore;
+	int coins;
+	int coins2;
+	int coinMultiplier;
+	int coinMultiplierVal;
+
+	public void InstantiateHen(){
+		// The limit is checked on the counter, not on animals still running, so more can spawn
+		// than the coop can count.
+		if (PlayerPrefs.GetInt ("HenOneCounter") < henCap) {
+			Instantiate (hen, henInsPos.position, Quaternion.identity);
+
+			// At level 0 the multiplier keeps its previous value and starts at 0.
+			coinMultiplier = PlayerPrefs.GetInt("HenOneUpgraded");
+			if (coinMultiplier == 1) {
+				coinMultiplierVal = 2;
+			
+			} else if (coinMultiplier == 2) {
+				coinMultiplierVal = 4;
+			
+			
+			} else if (coinMultiplier == 3) {
+				coinMultiplierVal = 6;
+			
+			} else if (coinMultiplier >= 4) {
+				coinMultiplierVal = 8;
+			
+			}
+					
+			CalculateScore ();
+
+		}
+
+	
+	}
+
+	void Update(){
+		totalScore.text = PlayerPrefs.GetInt ("TotalScore").ToString ();
+	
+	}
+
+	public void InstantiateChicken(){
+		if (PlayerPrefs.GetInt ("ChickenOneCounter") < chickenCap) {
+			// The chicken level sets the coins per spawn here, separately from hens.
+			Instantiate (chicken, chickenInsPos.position, Quaternion.identity);
+			coinMultiplier = PlayerPrefs.GetInt("ChickenOneUpgraded");
+			if (coinMultiplier == 1) {
+				coinMultiplierVal = 2;
+
+			} else if (coinMultiplier == 2) {
+				coinMultiplierVal = 4;
+
+
+			} else if (coinMultiplier == 3) {
+				coinMultiplierVal = 6;
+
+			} else if (coinMultiplier >= 4) {
+				coinMultiplierVal = 8;
+
+			}
+
+			CalculateScore ();
+
+		}
+	}
+
+	public void TakeHenCapacity(int henC){
+		henCap = henC;
+
+	}
+
+	public void TakeChickenCapacity(int chickenC){
+		chickenCap = chickenC;
+	}
+
+	void CalculateScore(){
+		// Each spawn earns the multiplier times 5. Level 2, for example, gives 4 * 5 = 20 coins.
+		PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + (coinMultiplierVal * 5));
+
+	}
+	void ChickenIsLocked(){
+
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class Splash : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+        // After three seconds, load the next scene in build order.
+        Invoke("Method", 3.0f);
+
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
+
+	}
+
+    private void Method()
+    {
+        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
+    }
+	
+}
