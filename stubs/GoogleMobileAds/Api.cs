@@ -1,0 +1,13 @@
+// Stand-ins for the Google Mobile Ads SDK types named by IBannerClient; no job uses them.
+using System;
+
+namespace GoogleMobileAds.Api {
+	public class AdSize {
+	}
+
+	public class AdRequest {
+	}
+
+	public class AdFailedToLoadEventArgs : EventArgs {
+	}
+}
