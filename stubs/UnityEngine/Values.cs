@@ -38,10 +38,6 @@ namespace UnityEngine {
 			Vector3 d = target - current;
 			return new Vector3(current.x + d.x * f, current.y + d.y * f, current.z + d.z * f);
 		}
-
-		public override string ToString() {
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Quaternion {
