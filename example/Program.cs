@@ -158,10 +158,8 @@ public static class Program {
 		ui.carCanvas.AddComponent<OnWay> ().arrow = new[] { Hide (Place ("Arrow", null, 5, 0, -20)), Hide (Place ("Arrow", null, -5, 0, -20)) };
 		Hide (ui.carCanvas);
 
-		GameObject henSpawn = Place ("HenSpawn", spawner.transform, 0, 0, 0);
-		GameObject chickenSpawn = Place ("ChickenSpawn", spawner.transform, 0, 0, 20);
-		spawner.henInsPos = henSpawn.transform;
-		spawner.chickenInsPos = chickenSpawn.transform;
+		spawner.henInsPos = Place ("HenSpawn", spawner.transform, 0, 0, 0).transform;
+		spawner.chickenInsPos = Place ("ChickenSpawn", spawner.transform, 0, 0, 20).transform;
 		spawner.hen = Animal ("Hen");
 		spawner.hen.AddComponent<HenRun> ();
 		spawner.chicken = Animal ("Chicken");

@@ -67,9 +67,7 @@ namespace UnityEngine {
 			Triggers();
 			foreach (Call call in invokes.Where(c => c.due <= time + 1e-6).OrderBy(c => c.due).ToList()) {
 				invokes.Remove(call);
-				if (!call.target.gameObject.destroyed) {
-					Send(call.target, call.method);
-				}
+				Send(call.target, call.method);
 			}
 			foreach (GameObject go in destroyed) {
 				go.destroyed = true;
