@@ -23,8 +23,9 @@ public class InstantiateAnimals : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("HenOneCounter") < henCap) {
 			Instantiate (hen, henInsPos.position, Quaternion.identity);
 
-			// At level 0 the multiplier keeps its previous value and starts at 0.
+			// At level 0 the multiplier is 0, so the spawn pays nothing.
 			coinMultiplier = PlayerPrefs.GetInt("HenOneUpgraded");
+			coinMultiplierVal = 0;
 			if (coinMultiplier == 1) {
 				coinMultiplierVal = 2;
 			
@@ -57,6 +58,7 @@ public class InstantiateAnimals : MonoBehaviour {
 			// The chicken level sets the coins per spawn here, separately from hens.
 			Instantiate (chicken, chickenInsPos.position, Quaternion.identity);
 			coinMultiplier = PlayerPrefs.GetInt("ChickenOneUpgraded");
+			coinMultiplierVal = 0;
 			if (coinMultiplier == 1) {
 				coinMultiplierVal = 2;
 

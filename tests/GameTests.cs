@@ -83,6 +83,11 @@ public class GameTests {
 		string[] screens = InGame(Farm, "click InstantiateHen", "click InstantiateChicken");
 		Assert.True(Has(screens[1], "TotalScore: 10") && Objects(screens[1]).Contains("Hen(Clone)"), screens[1]);
 		Assert.True(Has(screens[2], "TotalScore: 20") && Objects(screens[2]).Contains("Chicken(Clone)"), screens[2]);
+		// A coop at level 0 pays nothing, whatever the other kind paid before it.
+		screens = InGame(Farm + "HenOneUpgraded=0\nChickenOneUpgraded=2\n", "click InstantiateChicken", "click InstantiateHen");
+		Assert.True(Has(screens[2], "TotalScore: 20"), screens[2]);
+		screens = InGame(Farm + "HenOneUpgraded=2\nChickenOneUpgraded=0\n", "click InstantiateHen", "click InstantiateChicken");
+		Assert.True(Has(screens[2], "TotalScore: 20"), screens[2]);
 	}
 
 	[Fact]
