@@ -39,12 +39,9 @@ namespace UnityEngine {
 		}
 	}
 
+	/// <summary>Nothing is drawn here, so playing an animation does nothing.</summary>
 	public class Animation : Behaviour {
-		public string playing;
-
-		public bool Play(string animation) {
-			playing = animation;
-			return true;
+		public void Play(string animation) {
 		}
 	}
 }
