@@ -12,7 +12,7 @@ public class CarPark : MonoBehaviour {
 	private int profit;
 	// Use this for initialization
 	void Start () {
-		// The camera pose is captured once here so Method can put the camera back after a drive.
+		// The camera pose is captured once here so FinishSale can put the camera back after a drive.
 		camTrans = GameObject.FindGameObjectWithTag ("MainCamera").transform;
 		pos = camTrans.position;
 		rot = camTrans.rotation;
@@ -37,11 +37,11 @@ public class CarPark : MonoBehaviour {
 	public void MoneyTransfered(){
 		congText.SetActive (true);
 		// Delays the payout and scene reset by 2 seconds so the message stays visible.
-		Invoke ("Method", 2);
+		Invoke ("FinishSale", 2);
 
 	}
 
-	void Method(){
+	void FinishSale(){
 		congText.SetActive (false);
 		// Profit depends on the hen coop upgrade level only: 1 gives 1000, 2 gives 2000, 3 gives
 		// 3000, above 3 gives 5000. At 0 the last profit value is kept.

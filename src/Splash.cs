@@ -7,13 +7,13 @@ public class Splash : MonoBehaviour {
 	void Start () {
 
         // After three seconds, load the next scene in build order.
-        Invoke("Method", 3.0f);
+        Invoke("LoadNextScene", 3.0f);
 
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 	}
 
-    private void Method()
+    private void LoadNextScene()
     {
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
     }

@@ -97,9 +97,8 @@ public class UIScript : MonoBehaviour
         Instantiate(car, staticCar.transform.position, staticCar.transform.rotation);
         Camera.main.GetComponent<RCCCarCamera>().enabled = true;
 
-        // Method sets the camera target shortly after the spawn by finding the car through its
-        // "Car" tag.
-        Invoke("Method", 0.02f);
+        // The camera target is set shortly after the spawn, finding the car through its "Car" tag.
+        Invoke("SetCameraTarget", 0.02f);
         Camera.main.GetComponent<TouchCamera>().enabled = false;
         Camera.main.GetComponent<TouchObjects>().enabled = false;
     }
@@ -120,12 +119,12 @@ public class UIScript : MonoBehaviour
 
         Instantiate(car2, staticCar2.transform.position, staticCar2.transform.rotation);
         Camera.main.GetComponent<RCCCarCamera>().enabled = true;
-        Invoke("Method", 0.02f);
+        Invoke("SetCameraTarget", 0.02f);
         Camera.main.GetComponent<TouchCamera>().enabled = false;
         Camera.main.GetComponent<TouchObjects>().enabled = false;
     }
 
-    private void Method()
+    private void SetCameraTarget()
     {
 
         Camera.main.GetComponent<RCCCarCamera>().playerCar = GameObject.FindGameObjectWithTag("Car").transform;
