@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class ChickenHouseOne : MonoBehaviour {
 	int capacity;
-	int myHen;
+	int myChicken;
 	bool isUpgrated;
 	public GameObject warning;
 	public GameObject driveButton;
@@ -56,15 +56,15 @@ public class ChickenHouseOne : MonoBehaviour {
 	void Update(){
 		capacityText.text = capacity.ToString();
 		hensAlready.text = PlayerPrefs.GetInt ("ChickenOneCounter").ToString ();
-		myHen = PlayerPrefs.GetInt ("ChickenOneCounter");
+		myChicken = PlayerPrefs.GetInt ("ChickenOneCounter");
 
 		// The drive button shows only when the count equals capacity exactly; a count above
 		// capacity changes neither object.
-		if (capacity > myHen) {
+		if (capacity > myChicken) {
 			warning.SetActive (false);
 			driveButton.SetActive (false);
 		
-		} else if (myHen == capacity) {
+		} else if (myChicken == capacity) {
 			warning.SetActive (true);
 			driveButton.SetActive (true);
 		
