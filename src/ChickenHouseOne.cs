@@ -224,25 +224,25 @@ public class ChickenHouseOne : MonoBehaviour {
 	/// Buttons for bought tiers are locked; tier 0 leaves the scene's own button states.
 	/// </summary>
 	void ButtonsIntraction(){
-		int num = PlayerPrefs.GetInt ("ChickenButton1");
-		if (num == 1) {
+		int tier = PlayerPrefs.GetInt ("ChickenButton1");
+		if (tier == 1) {
 			b1.interactable = false;
 			b2.interactable = true;
 			b3.interactable = true;
 			b4.interactable = true;
 
-		} else if (num == 2) {
+		} else if (tier == 2) {
 			b1.interactable = false;
 			b2.interactable = false;
 			b3.interactable = true;
 			b4.interactable = true;
 
-		} else if (num == 3) {
+		} else if (tier == 3) {
 			b1.interactable = false;
 			b2.interactable = false;
 			b3.interactable = false;
 			b4.interactable = true;
-		} else if (num == 4) {
+		} else if (tier == 4) {
 			b1.interactable = false;
 			b2.interactable = false;
 			b3.interactable = false;
