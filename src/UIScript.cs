@@ -24,7 +24,7 @@ public class UIScript : MonoBehaviour
 
     public Transform moneyPileButton;
 
-    private GameObject g;
+    private GameObject pile;
 
     public GameObject chickenLockButton;
 
@@ -144,8 +144,8 @@ public class UIScript : MonoBehaviour
 
         // Only one pile is spawned per click, because the button stays hidden until ShowSaleEggs
         // shows it again.
-        g = Instantiate(moneyPile, moneyPileButton.position, Quaternion.identity) as GameObject;
-        g.transform.SetParent(SaleEggs.transform);
+        pile = Instantiate(moneyPile, moneyPileButton.position, Quaternion.identity) as GameObject;
+        pile.transform.SetParent(SaleEggs.transform);
     }
 
     public void ShowInsufficientCash()
