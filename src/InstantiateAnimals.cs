@@ -14,7 +14,7 @@ public class InstantiateAnimals : MonoBehaviour {
 	public Text totalScore;
 	int coins;
 	int coins2;
-	int coinMultiplier;
+	int coopLevel;
 	int coinMultiplierVal;
 
 	public void InstantiateHen(){
@@ -24,19 +24,19 @@ public class InstantiateAnimals : MonoBehaviour {
 			Instantiate (hen, henInsPos.position, Quaternion.identity);
 
 			// At level 0 the multiplier is 0, so the spawn pays nothing.
-			coinMultiplier = PlayerPrefs.GetInt("HenOneUpgraded");
+			coopLevel = PlayerPrefs.GetInt("HenOneUpgraded");
 			coinMultiplierVal = 0;
-			if (coinMultiplier == 1) {
+			if (coopLevel == 1) {
 				coinMultiplierVal = 2;
 			
-			} else if (coinMultiplier == 2) {
+			} else if (coopLevel == 2) {
 				coinMultiplierVal = 4;
 			
 			
-			} else if (coinMultiplier == 3) {
+			} else if (coopLevel == 3) {
 				coinMultiplierVal = 6;
 			
-			} else if (coinMultiplier >= 4) {
+			} else if (coopLevel >= 4) {
 				coinMultiplierVal = 8;
 			
 			}
@@ -57,19 +57,19 @@ public class InstantiateAnimals : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("ChickenOneCounter") < chickenCap) {
 			// The chicken level sets the coins per spawn here, separately from hens.
 			Instantiate (chicken, chickenInsPos.position, Quaternion.identity);
-			coinMultiplier = PlayerPrefs.GetInt("ChickenOneUpgraded");
+			coopLevel = PlayerPrefs.GetInt("ChickenOneUpgraded");
 			coinMultiplierVal = 0;
-			if (coinMultiplier == 1) {
+			if (coopLevel == 1) {
 				coinMultiplierVal = 2;
 
-			} else if (coinMultiplier == 2) {
+			} else if (coopLevel == 2) {
 				coinMultiplierVal = 4;
 
 
-			} else if (coinMultiplier == 3) {
+			} else if (coopLevel == 3) {
 				coinMultiplierVal = 6;
 
-			} else if (coinMultiplier >= 4) {
+			} else if (coopLevel >= 4) {
 				coinMultiplierVal = 8;
 
 			}
