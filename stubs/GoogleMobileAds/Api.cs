@@ -1,4 +1,4 @@
-// Stand-ins for the Google Mobile Ads SDK types named by IBannerClient; no job uses them.
+// Stand-ins for the Google Mobile Ads SDK types named by IBannerClient; nothing calls them.
 using System;
 
 namespace GoogleMobileAds.Api {
