@@ -5,14 +5,14 @@ public class MoneyPile : MonoBehaviour {
 	// Use this for initialization
     private Transform des;
 
-    private bool check;
+    private bool transferred;
 	void Start () {
 
         des = GameObject.FindGameObjectWithTag("MoneyDes").transform;
 
         transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
 
-        check = false;
+        transferred = false;
 	}
 	
 	// Update is called once per frame
@@ -22,13 +22,13 @@ public class MoneyPile : MonoBehaviour {
         // Moves toward the "MoneyDes" target at 400 units per second.
         transform.position = Vector3.MoveTowards(transform.position, des.position, Time.deltaTime * 400);
 
-        // The check flag makes sure MoneyTransfered runs only once per pile before it is
+        // The transferred flag makes sure MoneyTransfered runs only once per pile before it is
         // destroyed.
-        if (Vector3.Distance(transform.position, des.position) < 1.0f && !check)
+        if (Vector3.Distance(transform.position, des.position) < 1.0f && !transferred)
         {
 
             GameObject.FindGameObjectWithTag("P2").GetComponent<CarPark>().MoneyTransfered();
-            check = true;
+            transferred = true;
             Destroy(gameObject);
         }
 
